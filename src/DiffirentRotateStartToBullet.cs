@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class DiffirentRotateStartToBullet : MonoBehaviour {
+	
+	// Use this for initialization
+	IEnumerator  Start (){
+		// Int Range excludes 361, so each angle is 0 to 360 inclusive.
+		int X=Random.Range(0,361);
+		int Y=Random.Range(0,361);
+		int Z=Random.Range(0,361);
+		
+		transform.eulerAngles=new Vector3(X,Y,Z);
+		// The spinning shell is removed two seconds after it spawns.
+		yield return new WaitForSeconds(2);
+		Destroy(gameObject);
+	}
+	
+	// Update is called once per frame
+	void  Update (){
+		// Only the y turn is scaled by frame time; x and z turn 45 degrees every frame.
+		transform.Rotate (45, 70 * Time.deltaTime, 45);
+	}
+}

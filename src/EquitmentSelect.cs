@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class EquitmentSelect : MonoBehaviour {
+
+  public GameObject[] Sights;
+  public int AimSelect;
+  private int Before;
+  public Mem Mode = Mem.LazerRed;
+  public GameObject Laser;
+  public bool Silinced;
+  private int Lock;
+  private bool LockNow = true;
+  private bool Change = false;
+
+  void Start()
+  {
+    // Before stores the enum value plus one; X1 (0) becomes 1, which Domom treats as no change.
+    Before = (int)GetComponent<Gun>().GunOptions.RandomShoot + 1;
+    Sights[AimSelect].active = true;
+  }
+
+  IEnumerator Domom()
+  {
+    yield return new WaitForSeconds(0.1f);
+
+		// Before-2 gives the enum value one step below the stored one.
+		if(Before!=1)
+    GetComponent<Gun>().GunOptions.RandomShoot=(Shootx.Spa)(Before-2);
+  }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MoveLeftRight : MonoBehaviour 
+{
+	public GameObject Tar1;
+	public GameObject Tar2;
+	
+	public float ScaleX;
+	
+	public float Speed;
+	
+	public Mom TargetMoveSelect = Mom.Tam1;
+	
+	void Start () 
+	{
+		float Va1 = Random.Range(Tar1.transform.position.x + ScaleX, Tar2.transform.position.x - ScaleX);
+		
+		Vector3 Kiz	= transform.position;
+		Kiz.x = Va1;
+		transform.position = Kiz;
+		
+		ScaleX = transform.localScale.x / 2;
+		
+		TargetMoveSelect = (Mom)Random.Range(1, 3);
+	}
+		
+	void Update () 
+	{
+		// Half the width, so the target's edge rather than its centre stops at each marker.
+		ScaleX = transform.localScale.x / 2;
+		
+		if(TargetMoveSelect == Mom.Tam1)
+
+		{
+		// Eases toward the end marker: at Speed 2 and 60 fps each frame covers about 3% of the
+		// remaining gap, so it slows near the end.
+		float move = Mathf.Lerp(transform.position.x, Tar1.transform.position.x + ScaleX, Time.deltaTime * Speed);
+		
+		Vector3 Kiz	= transform.position;
+		Kiz.x = move;
+		transform.position = Kiz;
+		}
+		else
+
+		{
+		float move = Mathf.Lerp(transform.position.x, Tar2.transform.position.x - ScaleX, Time.deltaTime * Speed);
+		
+		Vector3 Kiz	= transform.position;
+		Kiz.x = move;
+		transform.position = Kiz;
+		}
+			
+
+		// The 0.2 margin flips direction before the eased move stalls just short of the marker.
+		if(!(transform.position.x > Tar1.transform.position.x + ScaleX + 0.2f))
+		TargetMoveSelect = Mom.Tam2;
+		if(!(transform.position.x < Tar2.transform.position.x - ScaleX - 0.2f))
+		TargetMoveSelect = Mom.Tam1;
+	}
+}
