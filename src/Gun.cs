@@ -20,7 +20,7 @@ public int ClipAmmo;
 public bool OneFire=false;
 public string SpecialFireName="Fire";
 public string SpecialReloadName="Reload";
-public int Zoom;
+public float Zoom;
 public float Damage;
   public float Recoil;
   public float AimSensitivity=2;
