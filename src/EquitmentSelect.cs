@@ -19,6 +19,7 @@ public class EquitmentSelect : MonoBehaviour {
     // Before stores the enum value plus one; X1 (0) becomes 1, which Domom treats as no change.
     Before = (int)GetComponent<Gun>().GunOptions.RandomShoot + 1;
     Sights[AimSelect].active = true;
+    StartCoroutine(Domom());
   }
 
   IEnumerator Domom()

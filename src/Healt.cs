@@ -19,6 +19,7 @@ public class Healt : MonoBehaviour
         if (bh <= 0)
 		{
 			Instantiate(Death, transform.position, transform.rotation); 
+			Destroy(gameObject);
 		}
 	}
 }

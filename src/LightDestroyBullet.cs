@@ -15,7 +15,7 @@ public class LightDestroyBullet : MonoBehaviour {
 	
 			if(col)
 			{
-			
+			Destroy(gameObject);
 			}
 	
 	

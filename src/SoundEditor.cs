@@ -98,7 +98,6 @@ public class SoundMove : MonoBehaviour
 	
 	public void Jumpx()
 	{
-	GetComponent<AudioSource>().Play();
 	// Untagged ground uses the rock clips, as Concrete does; its test stands apart from the chain
 	// below, but no string can match both.
 	if(Ground == "Untagged")
@@ -113,6 +112,7 @@ public class SoundMove : MonoBehaviour
 	GetComponent<AudioSource>().clip = WoodSounds.JumpSound;
 	else if(Ground == "Water")
 	GetComponent<AudioSource>().clip = WaterSounds.JumpSound;
+	GetComponent<AudioSource>().Play();
 	}
 	
 	public void Fall()
