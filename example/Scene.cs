@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class Scene
 {
-	public GameObject Player, Camera, Holder, Rifle, Pistol, Scope, ScopeCamera, Text, Marker, Enemy, Showcase, Info, Beam;
+	public GameObject Player, Camera, Holder, Rifle, Pistol, Scope, Hologram, ScopeCamera, Text, Marker, Enemy, Showcase, Info;
 	public GameObject[] Floor;
 	public TargetHealt[] Targets;
 	public Healt EnemyHealt;
@@ -130,11 +130,12 @@ public class Scene
 			With<BulletSpawner>(Make("ShellOut", g, new Vector3(0.1f, 0, 0.3f))).Bullet = shell;
 			With<MuzzleFlashRot>(Make("FlashHere", g, new Vector3(0, 0, 1)));
 			sight.transform.parent = g.transform;
+			sight.transform.localPosition = new Vector3(0, 0.08f, 0.2f);
 			sight.SetActive(false);
 			With<EquitmentSelect>(g).Sights = new[] { sight };
 			return g;
 		}
-		var scope = scene.Scope = Make("Scope", null, new Vector3(0, 0.05f, 0.2f));
+		var scope = scene.Scope = Make("Scope", null, Vector3.zero);
 		scene.ScopeCamera = Make("Scope Camera", scope, Vector3.zero);
 		With<UnityEngine.Camera>(scene.ScopeCamera);
 		With<ScopeZoom>(scene.ScopeCamera);
@@ -142,7 +143,7 @@ public class Scene
 			TimeOptions = new Shootx.Tim { FireTime = 0.1f, FireBulletTime = 0.06f, ReloadTime = 1 } }, scope);
 		var sight = With<SightAimInformation>(scope);
 		sight.Gun = scene.Rifle; sight.AimPos = new Vector3(0, -0.05f, 0.1f); sight.Zoom = 30;
-		var hologram = Make("Hologram", null, new Vector3(0, 0.1f, 0.2f));
+		var hologram = scene.Hologram = Make("Hologram", null, Vector3.zero);
 		With<HologramAim>(hologram);
 		scene.Pistol = MakeGun("Pistol", new Shootx { Ammo = 12, LeftAmmo = 24, ClipAmmo = 12, OneFire = true, Silinced = true, Damage = 40, Recoil = 1, Zoom = 50, AimSensitivity = 1.5f,
 			TimeOptions = new Shootx.Tim { FireTime = 0.2f, FireBulletTime = 0.1f, ReloadTime = 1 } }, hologram);
@@ -160,7 +161,7 @@ public class Scene
 		// far end, and the marks at 30.
 		scene.Floor = new[] { "Concrete", "Dirt", "Metal", "Wood", "Water", "Untagged" }
 			.Select((tag, i) => Box("Floor " + tag, new Vector3(0, -0.5f, 4 * i), new Vector3(4, 1, 4), tag)).ToArray();
-		scene.Beam = Box("Beam", new Vector3(0, 1.9f, 4), new Vector3(4, 0.2f, 2));
+		Box("Beam", new Vector3(0, 1.9f, 4), new Vector3(4, 0.2f, 2));
 		var info = Box("Info Zone", new Vector3(0, 1, -1.5f), new Vector3(4, 2, 1), trigger: true);
 		scene.Info = Make("Info", null, Vector3.zero);
 		With<TiggerOnGUI>(info).Obj = scene.Info;

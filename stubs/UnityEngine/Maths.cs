@@ -48,7 +48,7 @@ namespace UnityEngine
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 		N.Quaternion Num => new N.Quaternion(x, y, z, w);
 		static Quaternion From(N.Quaternion q) => new Quaternion(q.X, q.Y, q.Z, q.W);
-		internal Quaternion normalized => From(N.Quaternion.Normalize(Num));
+		internal Quaternion normalized => Num.Length() < 1e-6f ? identity : From(N.Quaternion.Normalize(Num));
 		static N.Quaternion Turn(float x, float y, float z, float degrees) =>
 			N.Quaternion.CreateFromAxisAngle(new N.Vector3(x, y, z), degrees * MathF.PI / 180);
 
