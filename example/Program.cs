@@ -32,11 +32,11 @@ static class Program
 			float lookX = 0, lookY = 0;
 			foreach (var word in words[1..])
 			{
-				var look = word.StartsWith("look=") ? word[5..].Split(',') : null;
+				var look = word.StartsWith("look=") ? word[5..].Split(',') : new string[0];
 				if (Keys.TryGetValue(word, out var key)) held.Add(key);
-				else if (look?.Length == 2 && float.TryParse(look[0], NumberStyles.Float, CultureInfo.InvariantCulture, out lookX)
-					&& float.TryParse(look[1], NumberStyles.Float, CultureInfo.InvariantCulture, out lookY)) { }
-				else Console.Error.WriteLine("unknown input, skipped: " + word);
+				else if (look.Length != 2 || !float.TryParse(look[0], NumberStyles.Float, CultureInfo.InvariantCulture, out lookX)
+					|| !float.TryParse(look[1], NumberStyles.Float, CultureInfo.InvariantCulture, out lookY))
+					Console.Error.WriteLine("unknown input, skipped: " + word);
 			}
 			scene.Play(frames, held, lookX, lookY);
 			Console.WriteLine(scene.Status());
