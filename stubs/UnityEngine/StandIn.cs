@@ -84,17 +84,22 @@ namespace UnityEngine
 				routines.Add((owner, routine, Time.time + (routine.Current is WaitForSeconds w ? w.seconds : 0.01f)));
 		}
 
-		internal static IEnumerable<Collider> Colliders() =>
+		internal static List<Collider> Colliders() =>
 			objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList();
 
 		// A trigger that starts or stops overlapping a collider, where one of the two is a character or a rigidbody.
 		static void Triggers()
 		{
-			var all = Colliders().ToList();
+			var all = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
-			foreach (var t in all.Where(t => t.isTrigger))
-				foreach (var o in all.Where(o => o.gameObject != t.gameObject && (!o.isTrigger || all.IndexOf(o) > all.IndexOf(t))))
-					if ((Moves(t) || Moves(o)) && t.Overlaps(o)) now.Add((t, o));
+			for (int i = 0; i < all.Count; i++)
+				for (int j = 0; j < all.Count; j++)
+				{
+					// Two triggers make one pair, the earlier first.
+					var t = all[i]; var o = all[j];
+					if (t.isTrigger && t.gameObject != o.gameObject && (!o.isTrigger || j > i) && (Moves(t) || Moves(o)) && t.Overlaps(o))
+						now.Add((t, o));
+				}
 			foreach (var (a, b) in now.Except(touching).ToList()) Touch(a, b, "OnTriggerEnter");
 			foreach (var (a, b) in touching.Except(now).ToList())
 				if (a && b) Touch(a, b, "OnTriggerExit");
