@@ -90,7 +90,7 @@ public class Scene
 		With<AimSpeed>(camera);
 		With<Zoom>(camera);
 		With<AimEffect>(camera);
-		With<Vignetting>(camera);
+		With<Vignetting>(camera).intensity = 9;
 		With<DepthOfField34>(camera);
 		var bullets = With<ShootGunBullet>(camera);
 		bullets.RayForce = 1000;

@@ -65,7 +65,7 @@ public class Jobs : Range
 		Play(100, "mouse 1");
 		Assert.InRange(camera.GetComponent<Camera>().fieldOfView, 30, 30.2f);
 		Assert.Equal(new Vector2(3.4f, 3.4f).ToString(), camera.GetComponent<SimpleSmoothMouseLook>().sensitivity.ToString());
-		Assert.Equal(8.92f, camera.GetComponent<Vignetting>().intensity, 3);
+		Assert.InRange(camera.GetComponent<Vignetting>().intensity, 5, 5.6f);
 		Assert.True(camera.GetComponent<DepthOfField34>().enabled);
 		Assert.InRange((scene.Scope.GetComponent<SightAimInformation>().AimPos - scene.Rifle.transform.localPosition).magnitude, 0, 0.001f);
 		Assert.Equal("Idle", Clip(GameObject.Find("Sway")));
@@ -75,7 +75,7 @@ public class Jobs : Range
 		Play(100);
 		Assert.InRange(camera.GetComponent<Camera>().fieldOfView, 59.8f, 60);
 		Assert.Equal(new Vector2(2, 2).ToString(), camera.GetComponent<SimpleSmoothMouseLook>().sensitivity.ToString());
-		Assert.Equal(5.08f, camera.GetComponent<Vignetting>().intensity, 3);
+		Assert.InRange(camera.GetComponent<Vignetting>().intensity, 8.4f, 9);
 		Assert.False(camera.GetComponent<DepthOfField34>().enabled);
 		Play(5, "w", "left shift");
 		Play(20, "w", "left shift", "mouse 1");
