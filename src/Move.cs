@@ -163,9 +163,11 @@ public class Move : MonoBehaviour
 		}
 		else if(Did)
 		{
-		// Leaving the ground ends walking with both stop clips, whichever stance was active.
-		GetComponent<Animation>().CrossFade("MoveOff");
+		// Leaving the ground ends walking with the stop clip of the stance that was active.
+		if(CharacterMotor.isCrouch || CharacterMotor.isAim)
 		GetComponent<Animation>().CrossFade("MoveOffc");
+		else
+		GetComponent<Animation>().CrossFade("MoveOff");
 		Did = false;
 		}
 	}
