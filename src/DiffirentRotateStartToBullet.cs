@@ -19,7 +19,6 @@ public class DiffirentRotateStartToBullet : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		// Only the y turn is scaled by frame time; x and z turn 45 degrees every frame.
-		transform.Rotate (45, 70 * Time.deltaTime, 45);
+		transform.Rotate (45 * Time.deltaTime, 70 * Time.deltaTime, 45 * Time.deltaTime);
 	}
 }
