@@ -14,13 +14,13 @@ public class MoveLeftRight : MonoBehaviour
 	
 	void Start () 
 	{
+		ScaleX = transform.localScale.x / 2;
+		
 		float Va1 = Random.Range(Tar1.transform.position.x + ScaleX, Tar2.transform.position.x - ScaleX);
 		
 		Vector3 Kiz	= transform.position;
 		Kiz.x = Va1;
 		transform.position = Kiz;
-		
-		ScaleX = transform.localScale.x / 2;
 		
 		TargetMoveSelect = (Mom)Random.Range(1, 3);
 	}
