@@ -210,11 +210,10 @@ public class SoundMove : MonoBehaviour
 	
 	void Update () 
 	{
-		bool True = true;
 		// Running takes precedence over crouching when both flags are set.
-		if(CharacterMotor.isRun == True)
+		if(CharacterMotor.isRun == true)
 		Speed = RunSpeed;
-		else if(CharacterMotor.isCrouch == True)
+		else if(CharacterMotor.isCrouch == true)
 		Speed = CrouchSpeed;
 		else
 		Speed = NormalSpeed;
