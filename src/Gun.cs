@@ -109,7 +109,7 @@ void  Update (){
 			Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
 			
 			// Sway animation index: X1 maps to 0, X2 to 1, X3 to 2, X0 to -1 (idle).
-			if (GunOptions.RandomShoot==0)
+			if (GunOptions.RandomShoot==Shootx.Spa.X1)
 			RandomShoot.Say=0;
 			else if (GunOptions.RandomShoot==Shootx.Spa.X2)
 			RandomShoot.Say=1;
@@ -146,7 +146,7 @@ void  Update (){
 			{
 				Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
 				
-				if (GunOptions.RandomShoot==0)
+				if (GunOptions.RandomShoot==Shootx.Spa.X1)
 				RandomShoot.Say=0;
 				else if (GunOptions.RandomShoot==Shootx.Spa.X2)
 				RandomShoot.Say=1;
@@ -178,7 +178,7 @@ void  Update (){
 				{
 					Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
 					
-					if (GunOptions.RandomShoot==0)
+					if (GunOptions.RandomShoot==Shootx.Spa.X1)
 						RandomShoot.Say=0;
 					else if (GunOptions.RandomShoot==Shootx.Spa.X2)
 						RandomShoot.Say=1;
