@@ -139,7 +139,7 @@ public class Scene
 		scene.ScopeCamera = Make("Scope Camera", scope, Vector3.zero);
 		With<UnityEngine.Camera>(scene.ScopeCamera);
 		With<ScopeZoom>(scene.ScopeCamera);
-		scene.Rifle = MakeGun("Rifle", new Shootx { Ammo = 30, LeftAmmo = 21, ClipAmmo = 30, Damage = 40, Recoil = 2, RandomShoot = Shootx.Spa.X2,
+		scene.Rifle = MakeGun("Rifle", new Shootx { Ammo = 30, LeftAmmo = 21, ClipAmmo = 30, Damage = 40, Recoil = 2, RandomShoot = Shootx.Sway.X2,
 			TimeOptions = new Shootx.Tim { FireTime = 0.1f, FireBulletTime = 0.06f, ReloadTime = 1 } }, scope);
 		var sight = With<SightAimInformation>(scope);
 		sight.Gun = scene.Rifle; sight.AimPos = new Vector3(0, -0.05f, 0.1f); sight.Zoom = 30;

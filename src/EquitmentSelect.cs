@@ -28,6 +28,6 @@ public class EquitmentSelect : MonoBehaviour {
 
 		// Before-2 gives the enum value one step below the stored one.
 		if(Before!=1)
-    GetComponent<Gun>().GunOptions.RandomShoot=(Shootx.Spa)(Before-2);
+    GetComponent<Gun>().GunOptions.RandomShoot=(Shootx.Sway)(Before-2);
   }
 }

@@ -25,9 +25,9 @@ public float Damage;
   public float Recoil;
   public float AimSensitivity=2;
   public bool Silinced;
-  public Spa RandomShoot=Spa.X1;
+  public Sway RandomShoot=Sway.X1;
   [System.Serializable]
-  public enum Spa{X0=123,X1=0,X2=1,X3=2};
+  public enum Sway{X0=123,X1=0,X2=1,X3=2};
 
 [System.Serializable]
 public class Tim {
@@ -109,13 +109,13 @@ void  Update (){
 			Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
 			
 			// Sway animation index: X1 maps to 0, X2 to 1, X3 to 2, X0 to -1 (idle).
-			if (GunOptions.RandomShoot==Shootx.Spa.X1)
+			if (GunOptions.RandomShoot==Shootx.Sway.X1)
 			RandomShoot.Say=0;
-			else if (GunOptions.RandomShoot==Shootx.Spa.X2)
+			else if (GunOptions.RandomShoot==Shootx.Sway.X2)
 			RandomShoot.Say=1;
-			else if (GunOptions.RandomShoot==Shootx.Spa.X3)
+			else if (GunOptions.RandomShoot==Shootx.Sway.X3)
 			RandomShoot.Say=2;
-			else if (GunOptions.RandomShoot==Shootx.Spa.X0)
+			else if (GunOptions.RandomShoot==Shootx.Sway.X0)
 			RandomShoot.Say=-1;
 							
 			CharacterMotor.isAim=false;
@@ -146,13 +146,13 @@ void  Update (){
 			{
 				Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
 				
-				if (GunOptions.RandomShoot==Shootx.Spa.X1)
+				if (GunOptions.RandomShoot==Shootx.Sway.X1)
 				RandomShoot.Say=0;
-				else if (GunOptions.RandomShoot==Shootx.Spa.X2)
+				else if (GunOptions.RandomShoot==Shootx.Sway.X2)
 				RandomShoot.Say=1;
-				else if (GunOptions.RandomShoot==Shootx.Spa.X3)
+				else if (GunOptions.RandomShoot==Shootx.Sway.X3)
 				RandomShoot.Say=2;
-				else if (GunOptions.RandomShoot==Shootx.Spa.X0)
+				else if (GunOptions.RandomShoot==Shootx.Sway.X0)
 				RandomShoot.Say=-1;
 				
 				
@@ -178,13 +178,13 @@ void  Update (){
 				{
 					Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
 					
-					if (GunOptions.RandomShoot==Shootx.Spa.X1)
+					if (GunOptions.RandomShoot==Shootx.Sway.X1)
 						RandomShoot.Say=0;
-					else if (GunOptions.RandomShoot==Shootx.Spa.X2)
+					else if (GunOptions.RandomShoot==Shootx.Sway.X2)
 						RandomShoot.Say=1;
-					else if (GunOptions.RandomShoot==Shootx.Spa.X3)
+					else if (GunOptions.RandomShoot==Shootx.Sway.X3)
 						RandomShoot.Say=2;
-					else if (GunOptions.RandomShoot==Shootx.Spa.X0)
+					else if (GunOptions.RandomShoot==Shootx.Sway.X0)
 						RandomShoot.Say=-1;
 							
 					CharacterMotor.isAim=false;

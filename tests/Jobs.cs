@@ -86,9 +86,9 @@ public class Jobs : Range
 	public void SwayFollowsTheGunsRandomShoot()
 	{
 		Play(30);
-		foreach (var (spa, clip) in new[] { (Shootx.Spa.X1, "Ran"), (Shootx.Spa.X2, "Ran1"), (Shootx.Spa.X3, "Ran2"), (Shootx.Spa.X0, "Idle") })
+		foreach (var (sway, clip) in new[] { (Shootx.Sway.X1, "Ran"), (Shootx.Sway.X2, "Ran1"), (Shootx.Sway.X3, "Ran2"), (Shootx.Sway.X0, "Idle") })
 		{
-			Rifle.GunOptions.RandomShoot = spa;
+			Rifle.GunOptions.RandomShoot = sway;
 			Play(2);
 			Assert.Equal(clip, Clip(GameObject.Find("Sway")));
 		}
@@ -348,14 +348,14 @@ public class Jobs : Range
 	{
 		Play(3);
 		Assert.True(scene.Scope.active);
-		Assert.Equal(Shootx.Spa.X2, Rifle.GunOptions.RandomShoot);
+		Assert.Equal(Shootx.Sway.X2, Rifle.GunOptions.RandomShoot);
 		Play(5);
-		Assert.Equal(Shootx.Spa.X1, Rifle.GunOptions.RandomShoot);
+		Assert.Equal(Shootx.Sway.X1, Rifle.GunOptions.RandomShoot);
 		Play(30);
 		Play(1, "1");
 		Play(40);
 		Assert.True(scene.Hologram.activeInHierarchy);
-		Assert.Equal(Shootx.Spa.X1, Pistol.GunOptions.RandomShoot);
+		Assert.Equal(Shootx.Sway.X1, Pistol.GunOptions.RandomShoot);
 	}
 
 	[Fact]
