@@ -10,7 +10,7 @@ public class MoveLeftRight : MonoBehaviour
 	
 	public float Speed;
 	
-	public Mom TargetMoveSelect = Mom.Tam1;
+	public TargetMove TargetMoveSelect = TargetMove.Tam1;
 	
 	void Start () 
 	{
@@ -22,7 +22,7 @@ public class MoveLeftRight : MonoBehaviour
 		Kiz.x = Va1;
 		transform.position = Kiz;
 		
-		TargetMoveSelect = (Mom)Random.Range(1, 3);
+		TargetMoveSelect = (TargetMove)Random.Range(1, 3);
 	}
 		
 	void Update () 
@@ -30,7 +30,7 @@ public class MoveLeftRight : MonoBehaviour
 		// Half the width, so the target's edge rather than its centre stops at each marker.
 		ScaleX = transform.localScale.x / 2;
 		
-		if(TargetMoveSelect == Mom.Tam1)
+		if(TargetMoveSelect == TargetMove.Tam1)
 
 		{
 		// Eases toward the end marker: at Speed 2 and 60 fps each frame covers about 3% of the
@@ -54,8 +54,8 @@ public class MoveLeftRight : MonoBehaviour
 
 		// The 0.2 margin flips direction before the eased move stalls just short of the marker.
 		if(!(transform.position.x > Tar1.transform.position.x + ScaleX + 0.2f))
-		TargetMoveSelect = Mom.Tam2;
+		TargetMoveSelect = TargetMove.Tam2;
 		if(!(transform.position.x < Tar2.transform.position.x - ScaleX - 0.2f))
-		TargetMoveSelect = Mom.Tam1;
+		TargetMoveSelect = TargetMove.Tam1;
 	}
 }

@@ -69,7 +69,7 @@ public enum Mem : int {
     Spot = 3,
 }
 [System.Serializable]
-public enum Mom : int {
+public enum TargetMove : int {
     Tam1 = 1,
     Tam2 = 2,
 }

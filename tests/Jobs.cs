@@ -238,7 +238,7 @@ public class Jobs : Range
 	{
 		var target = scene.Targets[0];
 		var glide = target.GetComponent<MoveLeftRight>();
-		var ways = new HashSet<Mom>();
+		var ways = new HashSet<TargetMove>();
 		for (int i = 0; i < 400; i++)
 		{
 			Play(1);
