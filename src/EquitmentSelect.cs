@@ -7,7 +7,7 @@ public class EquitmentSelect : MonoBehaviour {
   public GameObject[] Sights;
   public int AimSelect;
   private int Before;
-  public Mem Mode = Mem.LazerRed;
+  public LaserMode Mode = LaserMode.LazerRed;
   public GameObject Laser;
   public bool Silinced;
   private int Lock;

@@ -62,7 +62,7 @@ public class TriggerChangeScene : UnityEngine.MonoBehaviour {
     }
 }
 [System.Serializable]
-public enum Mem : int {
+public enum LaserMode : int {
     None = 0,
     LazerRed = 1,
     LazerGreen = 2,
