@@ -13,8 +13,7 @@ public class BulletSpawner : MonoBehaviour {
 		// first to run resets it for the rest.
 		if (Doo)
 		{
-		GameObject clone;
-		clone = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+		GameObject clone = Instantiate(Bullet, transform.position, transform.rotation);
 		clone.GetComponent<Rigidbody>().AddForce(transform.forward * force);	
 		Doo=false;
 		}
