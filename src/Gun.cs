@@ -248,14 +248,11 @@ public IEnumerator  Shoot ()
 
 	//Damage
 	Recoil.Damage=GunOptions.Recoil;
-	float OlDamage;
 	// A silenced shot does half damage, for example 40 becomes 20.
 	if (GunOptions.Silinced==true)
-	OlDamage=GunOptions.Damage/2;
+	ShootGunBullet.Damage=GunOptions.Damage/2;
 	else
-	OlDamage=GunOptions.Damage;
-	
-	ShootGunBullet.Damage=OlDamage;
+	ShootGunBullet.Damage=GunOptions.Damage;
 
 	// Calls Spa by name, so renaming the method silently breaks the tracer.
 	Invoke("Spa",GunOptions.TimeOptions.FireBulletTime);
