@@ -296,16 +296,16 @@ Objects.ReloadObj.GetComponent<Animation>().Play(GunOptions.SpecialReloadName);
 yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
 
 
-// Fark is the number of rounds needed to fill the clip. With ClipAmmo 30, Ammo 12 and LeftAmmo 10,
-// Fark is 18 and Farx is -8, so the else branch gives Ammo 22 and LeftAmmo 0.
-var Fark=GunOptions.ClipAmmo-GunOptions.Ammo;
-var Farx=GunOptions.LeftAmmo-Fark;
+// Needed is the number of rounds that fill the clip. With ClipAmmo 30, Ammo 12 and LeftAmmo 10,
+// Needed is 18 and Spare is -8, so the else branch gives Ammo 22 and LeftAmmo 0.
+var Needed=GunOptions.ClipAmmo-GunOptions.Ammo;
+var Spare=GunOptions.LeftAmmo-Needed;
 
-if (Farx>=0)
+if (Spare>=0)
 {
-GunOptions.LeftAmmo=GunOptions.LeftAmmo-Fark;
+GunOptions.LeftAmmo=GunOptions.LeftAmmo-Needed;
 
-GunOptions.Ammo=GunOptions.Ammo+Fark;
+GunOptions.Ammo=GunOptions.Ammo+Needed;
 }
 else
 {
@@ -339,14 +339,14 @@ public IEnumerator Reload2 () {
   yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
 
 
-  var Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
-  var Farx = GunOptions.LeftAmmo - Fark;
+  var Needed = GunOptions.ClipAmmo - GunOptions.Ammo;
+  var Spare = GunOptions.LeftAmmo - Needed;
 
-  if (Farx >= 0)
+  if (Spare >= 0)
   {
-    GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
+    GunOptions.LeftAmmo = GunOptions.LeftAmmo - Needed;
 		
-    GunOptions.Ammo = GunOptions.Ammo + Fark;
+    GunOptions.Ammo = GunOptions.Ammo + Needed;
   }
   else
   {
