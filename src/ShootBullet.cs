@@ -35,39 +35,39 @@ void Update (){
 		// This is a separate if, so the else-if chain below it starts again at Concrete.
 		if (hit.collider.gameObject.tag == "Untagged")
 		{
-				var Ray1=GameObject.Instantiate(Particles.Rock,hit.point,trans);
-				Ray1.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Rock,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 
 		if (hit.collider.gameObject.tag == "Concrete")
 		{
-				var Ray2=GameObject.Instantiate(Particles.Rock,hit.point,trans);
-				Ray2.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Rock,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 
 		else if (hit.collider.gameObject.tag == "Metal")
 		{
-				var Ray3=GameObject.Instantiate(Particles.Metal,hit.point,trans);
-				Ray3.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Metal,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 
 		else if (hit.collider.gameObject.tag == "Water")
 		{
 				// Water splashes keep world rotation instead of following the surface normal.
-				var Ray4=GameObject.Instantiate(Particles.Water,hit.point,Quaternion.identity);
-				Ray4.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Water,hit.point,Quaternion.identity);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 			}
 
 		else if (hit.collider.gameObject.tag == "Dirt")
 		{
-				var Ray5=GameObject.Instantiate(Particles.Dirt,hit.point,trans);
-				Ray5.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Dirt,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 
 		else if (hit.collider.gameObject.tag == "Wood")
 		{
-				var Ray6=GameObject.Instantiate(Particles.Wood,hit.point,trans);
-				Ray6.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Wood,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 		else if (hit.collider.gameObject.tag == "Player")
 		{
@@ -75,22 +75,22 @@ void Update (){
 				// ApplyDamage raises an error.
 				hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
 				Hitted.Doo=true;
-				var Ray7=GameObject.Instantiate(Particles.Blood,hit.point,trans);
-				Ray7.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Blood,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 		else if (hit.collider.gameObject.tag == "TargetWood")
 		{
 				hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
 				Hitted.Doo=true;
-				var Ray8=GameObject.Instantiate(Particles.Wood,hit.point,trans);
-				Ray8.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Wood,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 		else if (hit.collider.gameObject.tag == "TargetMetal")
 		{
 				hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
 				Hitted.Doo=true;
-				var Ray9=GameObject.Instantiate(Particles.Metal,hit.point,trans);
-				Ray9.transform.parent=hit.collider.gameObject.transform;
+				var Effect=GameObject.Instantiate(Particles.Metal,hit.point,trans);
+				Effect.transform.parent=hit.collider.gameObject.transform;
 		}
 	}
 		Doo=false;
@@ -99,8 +99,8 @@ void Update (){
 
 public void  Ram (){
 // Needs an object named FlashHere in the scene; Find is called on every shot.
-GameObject Ray12=GameObject.Instantiate(Particles.Ray, GameObject.Find("FlashHere").transform.position, transform.rotation);
-Ray12.GetComponent<Rigidbody>().AddForce(transform.forward*RayForce);
+GameObject Tracer=GameObject.Instantiate(Particles.Ray, GameObject.Find("FlashHere").transform.position, transform.rotation);
+Tracer.GetComponent<Rigidbody>().AddForce(transform.forward*RayForce);
 }
 
 
