@@ -16,11 +16,11 @@ public class MoveLeftRight : MonoBehaviour
 	{
 		ScaleX = transform.localScale.x / 2;
 		
-		float Va1 = Random.Range(Tar1.transform.position.x + ScaleX, Tar2.transform.position.x - ScaleX);
+		float StartX = Random.Range(Tar1.transform.position.x + ScaleX, Tar2.transform.position.x - ScaleX);
 		
-		Vector3 Kiz	= transform.position;
-		Kiz.x = Va1;
-		transform.position = Kiz;
+		Vector3 Position	= transform.position;
+		Position.x = StartX;
+		transform.position = Position;
 		
 		TargetMoveSelect = (TargetMove)Random.Range(1, 3);
 	}
@@ -37,18 +37,18 @@ public class MoveLeftRight : MonoBehaviour
 		// remaining gap, so it slows near the end.
 		float move = Mathf.Lerp(transform.position.x, Tar1.transform.position.x + ScaleX, Time.deltaTime * Speed);
 		
-		Vector3 Kiz	= transform.position;
-		Kiz.x = move;
-		transform.position = Kiz;
+		Vector3 Position	= transform.position;
+		Position.x = move;
+		transform.position = Position;
 		}
 		else
 
 		{
 		float move = Mathf.Lerp(transform.position.x, Tar2.transform.position.x - ScaleX, Time.deltaTime * Speed);
 		
-		Vector3 Kiz	= transform.position;
-		Kiz.x = move;
-		transform.position = Kiz;
+		Vector3 Position	= transform.position;
+		Position.x = move;
+		transform.position = Position;
 		}
 			
 
