@@ -16,13 +16,13 @@ public class EquitmentSelect : MonoBehaviour {
 
   void Start()
   {
-    // Before stores the enum value plus one; X1 (0) becomes 1, which Domom treats as no change.
+    // Before stores the enum value plus one; X1 (0) becomes 1, which LowerSway treats as no change.
     Before = (int)GetComponent<Gun>().GunOptions.RandomShoot + 1;
     Sights[AimSelect].active = true;
-    StartCoroutine(Domom());
+    StartCoroutine(LowerSway());
   }
 
-  IEnumerator Domom()
+  IEnumerator LowerSway()
   {
     yield return new WaitForSeconds(0.1f);
 

@@ -31,7 +31,7 @@ public class Hitted : MonoBehaviour {
 		{
 		CancelInvoke();
 		Can=false;
-		StartCoroutine(Corr());
+		StartCoroutine(ShowMarker());
 		Doo=false;
 		}
 		
@@ -50,7 +50,7 @@ public class Hitted : MonoBehaviour {
 	/// Sets the marker size after 0.1 seconds, then starts the shrink 0.6 seconds later if it is
 	/// still visible.
 	/// </summary>
-	IEnumerator Corr () {
+	IEnumerator ShowMarker () {
 			yield return new WaitForSeconds(0.1f);
 			Sam=0.0008558895f;
 			yield return new WaitForSeconds(0.6f);

@@ -18,7 +18,7 @@ transform.eulerAngles=angles;
 if (Doo)
 {
 Speed=5;
-StartCoroutine(Now());
+StartCoroutine(Kick());
 CancelInvoke();
 Doo=false;
 }
@@ -40,7 +40,7 @@ void Aman(){
 Speed=50;
 }
 
-IEnumerator Now () {
+IEnumerator Kick () {
 yield return new WaitForSeconds(0.1f);
 // The kick is applied 0.1 seconds after the shot.
 Pos=Pos-Damage;
