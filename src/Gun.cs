@@ -106,7 +106,7 @@ void  Update (){
 		if (Objects.Fps.GetComponent<CharacterMotor>().grounded==false)
 		{
 			// In the air the field of view returns toward 60 and aiming is forced off.
-			Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
+			Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,60,Time.deltaTime*GunOptions.AimOption.Speed);
 			
 			// Sway animation index: X1 maps to 0, X2 to 1, X3 to 2, X0 to -1 (idle).
 			if (GunOptions.RandomShoot==Shootx.Sway.X1)
@@ -144,7 +144,7 @@ void  Update (){
       //is Running
 			if (CharacterMotor.isRun==true)
 			{
-				Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
+				Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,60,Time.deltaTime*GunOptions.AimOption.Speed);
 				
 				if (GunOptions.RandomShoot==Shootx.Sway.X1)
 				RandomShoot.Say=0;
@@ -164,7 +164,7 @@ void  Update (){
 			else if (Input.GetButton("Fire2"))	
 			{	
 				CharacterMotor.isAim=true;
-				Zoom.bg=Mathf.Lerp(Zoom.bg,GunOptions.Zoom,Time.deltaTime*GunOptions.AimOption.Speed);
+				Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,GunOptions.Zoom,Time.deltaTime*GunOptions.AimOption.Speed);
 
 
 				RandomShoot.Say=-1;
@@ -176,7 +176,7 @@ void  Update (){
 				// twice in the same frame.
 				if (!Input.GetButton("Fire2"))
 				{
-					Zoom.bg=Mathf.Lerp(Zoom.bg,60,Time.deltaTime*GunOptions.AimOption.Speed);
+					Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,60,Time.deltaTime*GunOptions.AimOption.Speed);
 					
 					if (GunOptions.RandomShoot==Shootx.Sway.X1)
 						RandomShoot.Say=0;
