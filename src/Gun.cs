@@ -110,13 +110,13 @@ void  Update (){
 			
 			// Sway animation index: X1 maps to 0, X2 to 1, X3 to 2, X0 to -1 (idle).
 			if (GunOptions.RandomShoot==Shootx.Sway.X1)
-			RandomShoot.Say=0;
+			RandomShoot.ClipIndex=0;
 			else if (GunOptions.RandomShoot==Shootx.Sway.X2)
-			RandomShoot.Say=1;
+			RandomShoot.ClipIndex=1;
 			else if (GunOptions.RandomShoot==Shootx.Sway.X3)
-			RandomShoot.Say=2;
+			RandomShoot.ClipIndex=2;
 			else if (GunOptions.RandomShoot==Shootx.Sway.X0)
-			RandomShoot.Say=-1;
+			RandomShoot.ClipIndex=-1;
 							
 			CharacterMotor.isAim=false;
 			transform.localPosition = Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, GunOptions.AimOption.Speed * Time.deltaTime);
@@ -147,13 +147,13 @@ void  Update (){
 				Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,60,Time.deltaTime*GunOptions.AimOption.Speed);
 				
 				if (GunOptions.RandomShoot==Shootx.Sway.X1)
-				RandomShoot.Say=0;
+				RandomShoot.ClipIndex=0;
 				else if (GunOptions.RandomShoot==Shootx.Sway.X2)
-				RandomShoot.Say=1;
+				RandomShoot.ClipIndex=1;
 				else if (GunOptions.RandomShoot==Shootx.Sway.X3)
-				RandomShoot.Say=2;
+				RandomShoot.ClipIndex=2;
 				else if (GunOptions.RandomShoot==Shootx.Sway.X0)
-				RandomShoot.Say=-1;
+				RandomShoot.ClipIndex=-1;
 				
 				
 				
@@ -167,7 +167,7 @@ void  Update (){
 				Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,GunOptions.Zoom,Time.deltaTime*GunOptions.AimOption.Speed);
 
 
-				RandomShoot.Say=-1;
+				RandomShoot.ClipIndex=-1;
 				
 				transform.localPosition = Vector3.Lerp(transform.localPosition, GunOptions.AimOption.AimPoz, GunOptions.AimOption.Speed * Time.deltaTime);
 			}
@@ -179,13 +179,13 @@ void  Update (){
 					Zoom.FieldOfView=Mathf.Lerp(Zoom.FieldOfView,60,Time.deltaTime*GunOptions.AimOption.Speed);
 					
 					if (GunOptions.RandomShoot==Shootx.Sway.X1)
-						RandomShoot.Say=0;
+						RandomShoot.ClipIndex=0;
 					else if (GunOptions.RandomShoot==Shootx.Sway.X2)
-						RandomShoot.Say=1;
+						RandomShoot.ClipIndex=1;
 					else if (GunOptions.RandomShoot==Shootx.Sway.X3)
-						RandomShoot.Say=2;
+						RandomShoot.ClipIndex=2;
 					else if (GunOptions.RandomShoot==Shootx.Sway.X0)
-						RandomShoot.Say=-1;
+						RandomShoot.ClipIndex=-1;
 							
 					CharacterMotor.isAim=false;
 					transform.localPosition = Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, GunOptions.AimOption.Speed * Time.deltaTime);			

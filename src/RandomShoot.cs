@@ -4,25 +4,25 @@ using UnityEngine;
 [System.Serializable]
 public class RandomShoot : MonoBehaviour {
 
-	static public int Say;
+	static public int ClipIndex;
 	
 
 	// Update is called once per frame
 	void  Update (){
-		// Any Say value outside -1 to 2 leaves the current animation playing.
-		if (Say==-1)
+		// Any ClipIndex value outside -1 to 2 leaves the current animation playing.
+		if (ClipIndex==-1)
 		{
 			GetComponent<Animation>().Play("Idle"); 
 		}
-		else if (Say==0)
+		else if (ClipIndex==0)
 		{
 		GetComponent<Animation>().Play("Ran"); 
 		}
-		else if (Say==1)
+		else if (ClipIndex==1)
 		{
 		GetComponent<Animation>().Play("Ran1"); 
 		}
-		else if (Say==2)
+		else if (ClipIndex==2)
 		{
 		GetComponent<Animation>().Play("Ran2"); 
 		}
