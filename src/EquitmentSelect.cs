@@ -31,3 +31,11 @@ public class EquitmentSelect : MonoBehaviour {
     GetComponent<Gun>().GunOptions.RandomShoot=(Shootx.Sway)(Before-2);
   }
 }
+
+[System.Serializable]
+public enum LaserMode : int {
+    None = 0,
+    LazerRed = 1,
+    LazerGreen = 2,
+    Spot = 3,
+}

@@ -59,3 +59,9 @@ public class MoveLeftRight : MonoBehaviour
 		TargetMoveSelect = TargetMove.Tam1;
 	}
 }
+
+[System.Serializable]
+public enum TargetMove : int {
+    Tam1 = 1,
+    Tam2 = 2,
+}
