@@ -1,10 +1,8 @@
 using UnityEngine;
 
 [System.Serializable]
-public class TiggerOnGUI : UnityEngine.MonoBehaviour {
-    public UnityEngine.GameObject Obj;
-    public TiggerOnGUI() {
-    }
+public class TiggerOnGUI : MonoBehaviour {
+    public GameObject Obj;
     public virtual void Start(){
         Obj.SetActive(false);
     }
@@ -16,7 +14,5 @@ public class TiggerOnGUI : UnityEngine.MonoBehaviour {
         // Destroying this object after the first exit means the zone fires only once, and Obj
         // stays hidden from then on.
         Destroy(gameObject);
-    }
-    public virtual void Main(){
     }
 }

@@ -1,12 +1,8 @@
 using UnityEngine;
 
 [System.Serializable]
-public class TriggerChangeScene : UnityEngine.MonoBehaviour {
-    public TriggerChangeScene() {
-    }
-    public virtual void OnTriggerEnter(UnityEngine.Collider Col){
+public class TriggerChangeScene : MonoBehaviour {
+    public virtual void OnTriggerEnter(Collider Col){
         if(Col.tag == "Player")Application.LoadLevel("Scoreborad");
-    }
-    public virtual void Main(){
     }
 }
