@@ -3,12 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class TargetHealt : MonoBehaviour 
 {
-	public float Healt; //GunDamageReST
-
-	public TargetHealt()
-	{
-	Healt = 100;
-	}
+	public float Healt = 100; //GunDamageReST
 
     public void ApplyDamage(float Damage) 
 	{
